@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace InteractionSystem {
+    public class GameStateMachine : MonoBehaviour {
+        public string CurrentState;
+
+        public void ChangeState(string key) {
+            CurrentState = key;
+        }
+    }
+}
