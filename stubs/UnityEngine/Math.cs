@@ -14,22 +14,21 @@ namespace UnityEngine {
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-
-		public float magnitude {
-			get { return (float)Math.Sqrt(Dot(this, this)); }
-		}
+		internal static Vector3 up { get { return new Vector3(0, 1, 0); } }
+		internal static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
 		public Vector3 normalized {
-			get { return magnitude > 1e-5f ? this / magnitude : zero; }
+			get {
+				var magnitude = (float)Math.Sqrt(Dot(this, this));
+				return magnitude > 1e-5f ? this / magnitude : zero;
+			}
 		}
 
-		public static float Dot(Vector3 a, Vector3 b) {
+		internal static float Dot(Vector3 a, Vector3 b) {
 			return a.x * b.x + a.y * b.y + a.z * b.z;
 		}
 
-		public static Vector3 Cross(Vector3 a, Vector3 b) {
+		internal static Vector3 Cross(Vector3 a, Vector3 b) {
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
 
@@ -71,12 +70,12 @@ namespace UnityEngine {
 			return v + q.w * t + Vector3.Cross(u, t);
 		}
 
-		public static Quaternion Inverse(Quaternion q) {
+		internal static Quaternion Inverse(Quaternion q) {
 			return new Quaternion(-q.x, -q.y, -q.z, q.w);
 		}
 
 		// Degrees, applied z, then x, then y.
-		public static Quaternion Euler(Vector3 e) {
+		internal static Quaternion Euler(Vector3 e) {
 			return Axis(0, 1, 0, e.y) * Axis(1, 0, 0, e.x) * Axis(0, 0, 1, e.z);
 		}
 
@@ -87,7 +86,7 @@ namespace UnityEngine {
 		}
 
 		// Read back in 0..360.
-		public Vector3 eulerAngles {
+		internal Vector3 eulerAngles {
 			get {
 				var sinX = Math.Max(-1, Math.Min(1, 2 * (w * x - y * z)));
 				return new Vector3(Degrees(Math.Asin(sinX)),
@@ -102,7 +101,7 @@ namespace UnityEngine {
 		}
 
 		// Turns the shortest way from forward; the roll is not kept upright as in the engine.
-		public static Quaternion LookRotation(Vector3 forward) {
+		internal static Quaternion LookRotation(Vector3 forward) {
 			var f = forward.normalized;
 			var c = Vector3.Cross(Vector3.forward, f);
 			if(f.z < -0.99999f) {

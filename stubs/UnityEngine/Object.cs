@@ -48,15 +48,12 @@ namespace UnityEngine {
 			return go;
 		}
 
+		// Destroys a GameObject with its children.
 		public static void Destroy(Object obj) {
 			var go = obj as GameObject;
-			var c = obj as Component;
 			if(go) {
 				go.transform.Attach(null);
 				go.Kill();
-			} else if(c) {
-				c.gameObject.components.Remove(c);
-				c.destroyed = true;
 			}
 		}
 

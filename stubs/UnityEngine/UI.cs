@@ -9,11 +9,8 @@ namespace UnityEngine.UI {
 			CrossFadeColor(new Color(color.r, color.g, color.b, alpha), duration, ignoreTimeScale, true);
 		}
 
-		// The colour reaches the target once duration seconds of loop time have passed.
+		// The colour, alpha included, reaches the target once duration seconds of loop time have passed.
 		public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) {
-			if(!useAlpha) {
-				targetColor.a = color.a;
-			}
 			StartCoroutine(Fade(targetColor, duration));
 		}
 
