@@ -11,12 +11,13 @@ public class ActionFireEventLocal : Action {
 	
 	
 	/// <summary>
-	/// Children fire one after another, Delay apart, so five children with a Delay of 0.2 take 1
-	/// second.
+	/// The interactive objects under the target fire one after another, Delay apart, so five of
+	/// them with a Delay of 0.2 take 1 second.
 	/// </summary>
 	protected override float TimeToComplete {
 		get {
-			return AllInChildren && Target ? Target.transform.childCount*Delay : 0;
+			var targetItem = Passed && !Target ? Passed : Target;
+			return AllInChildren && targetItem ? targetItem.GetComponentsInChildren<InteractiveObject>().Length*Delay : 0;
 		}
 	}
 	

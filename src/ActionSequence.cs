@@ -38,16 +38,14 @@ public class ActionSequence : Action {
 	}
 
 	/// <summary>
-	/// Adds up every action's duration; gaps are counted only in child mode. For example, 2 + 3
-	/// seconds with a gap of 1 in child mode gives 7.
+	/// Adds up every action's duration and the gap waited after each. For example, 2 + 3 seconds
+	/// with a gap of 1 gives 7.
 	/// </summary>
 	protected override float TimeToComplete {
 		get {
 			var list = actions;
 			var time = list.Sum(w=>w.TotalTimeToComplete);
-			if(UseChildren) {
-				time += list.Count*WaitTimeBetweenActions;
-			}
+			time += list.Count*WaitTimeBetweenActions;
 			return time;
 		}
 	}

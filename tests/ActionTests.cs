@@ -116,9 +116,12 @@ public class ActionTests {
 		fire.AllInChildren = true;
 		fire.EventName = "ping";
 		fire.Delay = 0.5f;
+		// The root and both children: three events after the Delay, with no Target the passed object's.
 		fire.Target = root;
-		Assert.Equal(1.5f, fire.TotalTimeToComplete);
-		fire.Execute(null);
+		Assert.Equal(2f, fire.TotalTimeToComplete);
+		fire.Target = null;
+		fire.Execute(root);
+		Assert.Equal(2f, fire.TotalTimeToComplete);
 		Run(0.5f);
 		// The root comes first and owns neither child's event.
 		Assert.Equal(new[] { 0, 0 }, new[] { Count(counts[0]), Count(counts[1]) });
@@ -187,11 +190,13 @@ public class ActionTests {
 		sound.Clip = new AudioClip { length = 1 };
 		var seq = new GameObject("seq").AddComponent<ActionSequence>();
 		seq.Target = steps;
+		seq.WaitTimeBetweenActions = 0.5f;
+		Assert.Equal(2, seq.TotalTimeToComplete);
 		Load();
 		seq.Execute(null);
 		Assert.NotNull(steps.audio.played);
 		Assert.Equal(0, Count(set));
-		Run(0.75f);
+		Run(1.25f);
 		Assert.Equal(0, Count(set));
 		Run(0.25f);
 		Assert.Equal(5, Count(set));

@@ -9,6 +9,8 @@ namespace InteractionSystem.Actions {
         public GameObject Target;
         public float Delay;
         public int Weight;
+        // The object passed to the last Execute, for durations that depend on it.
+        protected GameObject Passed;
 
         protected virtual float TimeToComplete {
             get {
@@ -29,6 +31,7 @@ namespace InteractionSystem.Actions {
         }
 
         public void Execute(GameObject go) {
+            Passed = go;
             if (Delay > 0) {
                 StartCoroutine(ExecuteDelayed(go));
             } else {
