@@ -13,7 +13,7 @@ public class LaserBeam : MonoBehaviour {
 	
 	public bool DisableEmission;
 	
-	public Vector3 axis = new Vector3(0, 1, 0);
+	public Vector3 axis = Vector3.up;
 	
 	public bool UseRayCasts = true;
 	
@@ -62,9 +62,7 @@ public class LaserBeam : MonoBehaviour {
 			return;
 		RaycastHit hit;
 		// A miss sets the beam to its full Distance.
-		bool isHit = Physics.Raycast(ray, out hit, Distance, layerMask);
-		
-		if( isHit == true ) {
+		if(Physics.Raycast(ray, out hit, Distance, layerMask)) {
 			lastHitSpot = hit.point;
 			
 			// The hit distance is measured from the beam origin, so the edge sits exactly on the
