@@ -12,26 +12,26 @@ public class ActionSequence : Action {
 	public bool UseChildren;
 	public float WaitTimeBetweenActions;
 
-	private List<InteractionSystem.Actions.Action> actions {
+	private List<Action> actions {
 		get {
 			return UseChildren ? childActions : targetActions;
 		}
 	}
 
-	private List<InteractionSystem.Actions.Action> targetActions {
+	private List<Action> targetActions {
 		get {
-			return Target.GetComponents<InteractionSystem.Actions.Action>().ToList();
+			return Target.GetComponents<Action>().ToList();
 		}
 	}
 
-	private List<InteractionSystem.Actions.Action> childActions {
+	private List<Action> childActions {
 		get {
 			// This object's own actions are left out so the sequence does not run itself.
-			return Target.GetComponentsInChildren<InteractionSystem.Actions.Action>().Where(x=>x.gameObject != gameObject).ToList();
+			return Target.GetComponentsInChildren<Action>().Where(x=>x.gameObject != gameObject).ToList();
 		}
 	}
 	
-	private List<InteractionSystem.Actions.Action> weightedActions {
+	private List<Action> weightedActions {
 		get {
 			return actions.OrderBy(w=>w.Weight).ToList();
 		}

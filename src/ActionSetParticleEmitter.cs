@@ -15,8 +15,7 @@ public class ActionSetParticleEmitter : InteractionSystem.Actions.Action {
 			throw new UnityException("ActionSetParticleEmitter requires a Target.");
 		}
 		
-		// Recursive also covers every particle system under the Target, including inactive ones'
-		// parents only when active.
+		// Recursive also covers the particle systems on active objects under the Target.
 		if(!Recursive) {
 			var pSystem = Target.GetComponent<ParticleSystem>();
 			if(pSystem) {
